@@ -2,9 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Microsoft.SharePoint;
-using Microsoft.SharePoint.Security;
 using Microsoft.Office.RecordsManagement.InformationPolicy;
-using Microsoft.Office.RecordsManagement.RecordsRepository;
 
 namespace SharePointProject2CallInternalMethod.Features.SampleProjectPolicy
 {
