@@ -3,15 +3,9 @@ using System.Reflection;
 
 namespace SharePointProject2CallInternalMethod
 {
-    public class Reflection<T>
+    public class Reflection<T>(T instance)
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-        readonly T instance;
-
-        public Reflection(T instance)
-        {
-            this.instance = instance;
-        }
 
         public static TResult CallStatic<TResult>(string name, params object[] args)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the host (SharePoint), in memory, written from the feature's calls.
+// Stand-in for the host (SharePoint), written from the feature's calls.
 using System;
 using System.Collections.Generic;
 using Microsoft.Office.RecordsManagement.InformationPolicy;
@@ -25,20 +25,17 @@ namespace Microsoft.SharePoint
 
     public class SPSite
     {
-        public SPWeb RootWeb = new SPWeb();
+        public SPWeb RootWeb = new();
     }
 
     public class SPWeb
     {
-        public SPContentTypeCollection ContentTypes = new SPContentTypeCollection();
+        public SPContentTypeCollection ContentTypes = new();
     }
 
     public class SPContentTypeCollection : List<SPContentType>
     {
-        public SPContentType this[string name]
-        {
-            get { return Find(ct => ct.Name == name); }
-        }
+        public SPContentType this[string name] => Find(ct => ct.Name == name);
 
         public void Delete(Guid id)
         {
@@ -77,7 +74,7 @@ namespace Microsoft.Office.RecordsManagement.InformationPolicy
 
         void Save()
         {
-            contentType.ProjectPolicy = (ProjectPolicy)MemberwiseClone();
+            contentType.ProjectPolicy = this;
         }
 
         void Update()

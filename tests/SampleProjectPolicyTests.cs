@@ -4,8 +4,8 @@ using Xunit;
 
 public class SampleProjectPolicyTests
 {
-    readonly SPSite site = new SPSite();
-    readonly SampleProjectPolicyEventReceiver receiver = new SampleProjectPolicyEventReceiver();
+    readonly SPSite site = new();
+    readonly SampleProjectPolicyEventReceiver receiver = new();
 
     static SPFeatureReceiverProperties On(object parent)
     {
@@ -16,7 +16,7 @@ public class SampleProjectPolicyTests
     public void ActivatingSavesThePolicy()
     {
         receiver.FeatureActivated(On(site));
-        SPContentType ct = site.RootWeb.ContentTypes["Sample"];
+        var ct = site.RootWeb.ContentTypes["Sample"];
         Assert.Equal("Just a test to see if you can create a ProjectPolicy from code.", ct.Description);
         var policy = ct.ProjectPolicy;
         Assert.Equal(("ProjectCloseDate", 6, "months"), (policy.FieldNameOnDelete, policy.NumberOfTimePeriodOnDelete, policy.TimePeriodOnDelete));
